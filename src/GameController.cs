@@ -2,14 +2,15 @@ using UnityEngine;
 
 public partial class GameController : MonoBehaviour
 {
-    public GameController GameOverScreen;
-    private object maxPlatform;
+    public GameOverScreen GameOverScreen;
+    private int maxPlatform;
 
     /// <summary>
     /// Called when the game ends; hands maxPlatform to GameOverScreen's Setup.
     /// </summary>
     public void GameOver()
     {
+        maxPlatform = Timmer.TimeScoreI;
         GameOverScreen.Setup(maxPlatform);
         
     }

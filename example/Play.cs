@@ -57,8 +57,8 @@ static class Play
             {
                 Send("FixedUpdate");
                 foreach (var g in scene)
-                    if (g && g.GetComponent<Rigidbody>())
-                        g.transform.position += g.GetComponent<Rigidbody>().velocity * Time.deltaTime;
+                    if (g && g.GetComponent<Rigidbody>() is Rigidbody body)
+                        g.transform.position += body.velocity * Time.deltaTime;
                 Send("Update");
             }
         });

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class GameController : MonoBehaviour
+public class GameController : MonoBehaviour
 {
     public GameOverScreen GameOverScreen;
     private int maxPlatform;

@@ -3,15 +3,15 @@ using UnityEngine;
 public class GameController : MonoBehaviour
 {
     public GameOverScreen GameOverScreen;
-    private int maxPlatform;
+    private int score;
 
     /// <summary>
-    /// Called when the game ends; hands maxPlatform to GameOverScreen's Setup.
+    /// Called when the game ends; hands score to GameOverScreen's Setup.
     /// </summary>
     public void GameOver()
     {
-        maxPlatform = Timmer.TimeScoreI;
-        GameOverScreen.Setup(maxPlatform);
+        score = Timmer.TimeScoreI;
+        GameOverScreen.Setup(score);
         
     }
 }
